@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using Tests;
 using System.Collections.Generic;
-using UnityEngine.UI;
 
 public class AStarRunner : MonoBehaviour
 {

@@ -1,0 +1,18 @@
+namespace Tests
+{
+    public class SearchNode
+    {
+        public Point3D position;
+        public int cost;
+        public int pathCost;
+        public SearchNode next;
+
+        public SearchNode(Point3D position, int cost, int pathCost, SearchNode next)
+        {
+            this.position = position;
+            this.cost = cost;
+            this.pathCost = pathCost;
+            this.next = next;
+        }
+    }
+}
