@@ -57,7 +57,7 @@ public class AStarRunner : MonoBehaviour
 			yield return null;	
 			}
 
-		if(p<arr.Length-1){
+		if(p<arr.Length-3){
 			p=p+1;
 			Invoke ("flystart", 0.0f);
 		}

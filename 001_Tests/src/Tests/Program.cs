@@ -59,7 +59,7 @@ namespace Tests
 
 				length++;
 				lineRenderer.SetVertexCount (length);
-				lineRenderer.SetPosition (length-1,new Vector3(x,y,z)+offset*0.5f);
+				lineRenderer.SetPosition (length-1,new Vector3(x,y,z)+offset);
 				l.Add (new Vector3 (x, y, z)+offset);
 
 			}
