@@ -23,5 +23,23 @@ if (args.Length > 0 && args[0] == "astar")
 	}
 	Console.WriteLine($"ends at {flyer.transform.position}");
 }
+else if (args.Length > 1 && args[0] == "wheel")
+{
+	Screen.height = 1080;
+	SteeringWheel wheel = new GameObject().AddComponent<SteeringWheel>();
+	wheel.wheelTexture = new Texture2D(550, 550);
+	for (int i = 1; i < args.Length || wheel.GetAngle() != 0; i++)
+	{
+		if (i < args.Length)
+		{
+			string[] xy = args[i].Split(',');
+			Input.mousePosition = new Vector3(float.Parse(xy[0]), float.Parse(xy[1]), 0);
+		}
+		Input.buttonDown = i == 1;
+		Input.buttonUp = i == args.Length - 1;
+		Host.Frame(0.1f);
+		Console.WriteLine($"pointer {Input.mousePosition}, held {i < args.Length - 1}, angle {wheel.GetAngle()}");
+	}
+}
 else
 	Console.WriteLine("usage: astar [SEED] | wheel X,Y X,Y ...");
