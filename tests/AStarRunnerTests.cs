@@ -9,19 +9,24 @@ namespace ScriptTests
 	{
 		static (int, int, int) Cell(Vector3 v) => ((int)Math.Floor(v.x), (int)Math.Floor(v.y), (int)Math.Floor(v.z));
 
-		[Fact]
-		public void FliesAlongTheDrawnPathBetweenTheCubesToTheFarCorner()
+		static LineRenderer Fly(int seed)
 		{
 			Host.objects.Clear();
-			UnityEngine.Random.InitState(1);
+			UnityEngine.Random.InitState(seed);
 			Transform cube = new GameObject().transform;
 			GameObject flyer = new GameObject();
 			LineRenderer line = flyer.AddComponent<LineRenderer>();
 			flyer.AddComponent<SmoothLookAt>();
 			flyer.AddComponent<AStarRunner>().prefab = cube;
-			int objects = Host.objects.Count;
-
 			while (Host.Frame(0.1f)) { }
+			return line;
+		}
+
+		[Fact]
+		public void FliesAlongTheDrawnPathBetweenTheCubesToTheFarCorner()
+		{
+			LineRenderer line = Fly(1);
+			GameObject flyer = line.gameObject;
 
 			Vector3[] points = Enumerable.Range(0, line.positionCount).Select(line.GetPosition).ToArray();
 			Assert.Equal((0.5f, 0.5f, 0.5f), (points[0].x, points[0].y, points[0].z));
@@ -31,11 +36,19 @@ namespace ScriptTests
 				Vector3 step = points[i] - points[i - 1];
 				Assert.All(new[] { step.x, step.y, step.z }, d => Assert.Contains(d, new[] { -1f, 0f, 1f }));
 			}
-			var cubes = Host.objects.Skip(objects).Select(o => Cell(o.transform.position)).ToHashSet();
+			var cubes = Host.objects.Skip(2).Select(o => Cell(o.transform.position)).ToHashSet();
 			Assert.NotEmpty(cubes);
 			Assert.DoesNotContain(points[1..^1], p => cubes.Contains(Cell(p)));
 			Assert.Equal(points[^1], flyer.transform.position);
 			Assert.NotEqual(Quaternion.identity, flyer.transform.rotation);
+		}
+
+		[Fact]
+		public void StaysAtTheStartWhenTheWallLeavesNoWayThrough()
+		{
+			LineRenderer line = Fly(14);
+			Assert.Equal(1, line.positionCount);
+			Assert.Equal(line.GetPosition(0), line.transform.position);
 		}
 	}
 }

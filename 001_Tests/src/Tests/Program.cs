@@ -32,7 +32,8 @@ namespace Tests
 			}
 
 			
-			SearchNode path = PathFinder.FindPath (world, Point3D.Zero, new Point3D (19, 19, 19));
+			// With no way through, the path is the start alone and the flyer stays there.
+			SearchNode path = PathFinder.FindPath (world, Point3D.Zero, new Point3D (19, 19, 19)) ?? new SearchNode (Point3D.Zero, 0, 0, null);
 
 			List<Vector3> l = new List<Vector3> ();
 
@@ -68,11 +69,6 @@ namespace Tests
 			int y1 = result [1];
 			int z1 = result [2];
 
-			length++;
-			lineRenderer.SetVertexCount (length);
-			lineRenderer.SetPosition (length-1, new Vector3(x1,y1,z1)+offset);
-
-			l.Add (new Vector3 (x1, y1, z1)+offset);
 			// Two extra points past the end, along the diagonal, give the flyer look-ahead targets
 			// beyond the final cell.
 			l.Add (new Vector3 (x1, y1, z1)+offset*2);
