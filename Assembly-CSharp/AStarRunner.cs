@@ -49,7 +49,7 @@ public class AStarRunner : MonoBehaviour
 		while (t < 1.0f) {
 			// At 0.5 per second each segment takes about two seconds, however far apart its points
 			// are.
-			t += Time.deltaTime * (0.5f);
+			t += Time.deltaTime * 0.5f;
 			transform.position = Vector3.Lerp (startPosition, endPosition, t);
 			// The look target slides between the next two points, so the object faces ahead of
 			// where it moves.
@@ -61,7 +61,7 @@ public class AStarRunner : MonoBehaviour
 			p=p+1;
 			Invoke ("flystart", 0.0f);
 		}
-		 isMoving = false;;			
+		 isMoving = false;			
 
 			yield return 0;
 		}
