@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Tests;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -43,8 +42,8 @@ namespace Tests
 
 			offset = new Vector3 (0.5f, 0.5f, 0.5f);
 
-			lineRenderer.SetPosition (length - 1, new Vector3 (0, 0, 0)+offset);
-			l.Add (new Vector3 (0, 0, 0) + offset);
+			lineRenderer.SetPosition (length - 1, Vector3.zero+offset);
+			l.Add (Vector3.zero + offset);
 
 			// The chain starts at Point3D.Zero, already added above, so only the nodes after it
 			// are appended.
