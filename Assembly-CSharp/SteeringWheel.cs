@@ -143,8 +143,4 @@ public class SteeringWheel : MonoBehaviour
 		GUI.DrawTexture(wheelPosition, wheelTexture);
 		GUI.matrix = oldMatrix;
 	}
-
-	public virtual void Main()
-	{
-	}
 }
